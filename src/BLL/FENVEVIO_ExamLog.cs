@@ -15,7 +15,7 @@ namespace SystemHelpLibrary.BLL
             return new SystemHelpLibrary.DAL.FENVEVIO_ExamLog().CheckExistByExamName(Name);
         }
 
-        public int Insert(SystemHelpLibrary.Model.FENVEVIO_ExamLog model)
+        public int Insert(SystemHelpLibrary.Model.JFT_ExamLog model)
         {
             return new SystemHelpLibrary.DAL.FENVEVIO_ExamLog().Insert(model);
         }
@@ -28,12 +28,12 @@ namespace SystemHelpLibrary.BLL
             new SystemHelpLibrary.DAL.FENVEVIO_ExamLog().DeleteByExamName(Name);
         }
 
-        public int Update(SystemHelpLibrary.Model.FENVEVIO_ExamLog model)
+        public int Update(SystemHelpLibrary.Model.JFT_ExamLog model)
         {
             return new SystemHelpLibrary.DAL.FENVEVIO_ExamLog().Update(model);
         }
 
-        public SystemHelpLibrary.Model.FENVEVIO_ExamLog GetModelByMaxID()
+        public SystemHelpLibrary.Model.JFT_ExamLog GetModelByMaxID()
         {
             return new SystemHelpLibrary.DAL.FENVEVIO_ExamLog().GetModelByMaxID();
         }
@@ -41,7 +41,7 @@ namespace SystemHelpLibrary.BLL
         /// <summary>
         /// Returns what the DAL gives back without adding a count or order check.
         /// </summary>
-        public List<SystemHelpLibrary.Model.FENVEVIO_ExamLog> GetLastFiveModel()
+        public List<SystemHelpLibrary.Model.JFT_ExamLog> GetLastFiveModel()
         {
             return new SystemHelpLibrary.DAL.FENVEVIO_ExamLog().GetLastFiveModel();
         }

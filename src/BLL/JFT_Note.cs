@@ -16,7 +16,7 @@ namespace SystemHelpLibrary.BLL
         /// <returns></returns>
         public bool Exsits(string id)
         {
-            return new DAL.JFT_Note().Exists(id);
+            return new DAL.FENVEVIO_Note().Exists(id);
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         public bool update(Model.JFT_Note model)
         {
-            return new DAL.JFT_Note().update(model);
+            return new DAL.FENVEVIO_Note().update(model);
         }
 
 
@@ -33,7 +33,7 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         public bool Insert(Model.JFT_Note model)
         {
-            return new DAL.JFT_Note().Insert(model);
+            return new DAL.FENVEVIO_Note().Insert(model);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         public bool Delete(string id)
         {
-            return new DAL.JFT_Note().Delete(id);
+            return new DAL.FENVEVIO_Note().Delete(id);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         public Model.JFT_Note GetModel(string id)
         {
-            return new DAL.JFT_Note().GetModel(id);
+            return new DAL.FENVEVIO_Note().GetModel(id);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         public string GetIDByIDs(string ids)
         {
-            return new DAL.JFT_Note().GetIDByIDs(ids);
+            return new DAL.FENVEVIO_Note().GetIDByIDs(ids);
         }
 
     }

@@ -5,7 +5,7 @@ using SystemHelpLibrary.Model;
 using SystemHelpLibrary.DAL;
 using System.Data;
 using Newtonsoft.Json;
-using JFTUtility;
+using FENVEVIOUtility;
 using System.Runtime.CompilerServices;
 using Jft_UpdateRecorderModel = SystemHelpLibrary.Model.Jft_UpdateRecorder;
 namespace SystemHelpLibrary.BLL

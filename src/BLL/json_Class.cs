@@ -17,7 +17,7 @@ namespace SystemHelpLibrary.BLL
             List<Model.FENVEVIO_Class> list = new List<Model.FENVEVIO_Class>();
             string str = json;
             // Splitting on '}' yields one piece per record, plus a trailing piece after the final
-            // brace, which has no "id" key and so fails to parse.
+            // brace, which has no "id" key and is skipped.
             string[] strArray = str.Split('}');
             foreach (string s in strArray)
             {
@@ -25,6 +25,10 @@ namespace SystemHelpLibrary.BLL
                 // Removes the comma left between records and any stray braces, leaving only
                 // "key":value pairs.
                 strR = strR.TrimStart(',').Trim('{', '}');
+                if (strR.IndexOf("\"id\":") < 0)
+                {
+                    continue;
+                }
                 Model.FENVEVIO_Class model = new Model.FENVEVIO_Class();
                 // IndexOf returns -1 when a key is missing, so the Substring starts near the
                 // piece's start instead of at a value; the comma lookup after it then throws.

@@ -63,7 +63,7 @@ namespace SystemHelpLibrary.DAL
         /// <summary>
         /// 更新一条数据
         /// </summary>
-        public bool update(Model.FENVEVIO_Note model)
+        public bool update(Model.JFT_Note model)
         {
             // Rows are matched on ID, not ResId as in the other methods, so the model must carry
             // the stored row ID.
@@ -104,7 +104,7 @@ namespace SystemHelpLibrary.DAL
         /// <summary>
         /// 增加一条数据
         /// </summary>
-        public bool Insert(Model.FENVEVIO_Note model)
+        public bool Insert(Model.JFT_Note model)
         {
             // ID is left to the database; nothing here stops a second note for the same ResId.
             string strSql = @"insert into FENVEVIO_Note (UserId,ResId,AddTime,Notes) values (@UserId,@ResId,@AddTime,@Notes)";
@@ -136,7 +136,7 @@ namespace SystemHelpLibrary.DAL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        public Model.FENVEVIO_Note GetModel(string id)
+        public Model.JFT_Note GetModel(string id)
         {
 
             string strSql = @"select * from FENVEVIO_Note  where ResId=" + ToId(id);
@@ -156,9 +156,9 @@ namespace SystemHelpLibrary.DAL
         /// <summary>
         /// 对象实体绑定数据
         /// </summary>
-        public Model.FENVEVIO_Note DataRowToModel(DataRow dr)
+        public Model.JFT_Note DataRowToModel(DataRow dr)
         {
-            Model.FENVEVIO_Note model = new Model.FENVEVIO_Note();
+            Model.JFT_Note model = new Model.JFT_Note();
             // A null row yields an empty model with default values instead of null.
             if (dr != null)
             {

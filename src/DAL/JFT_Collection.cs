@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Text;
 
-using JF时刻表系统.注册;
 
 using SystemHelpLibrary.Model;
 

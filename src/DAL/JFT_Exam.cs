@@ -4,7 +4,7 @@ using System.Linq;
 using System.Data;
 using System.Data.SQLite;
 using SystemHelpLibrary.Model;
-using JFTUtility;
+using FENVEVIOUtility;
 namespace SystemHelpLibrary.DAL
 {
     /// <summary>

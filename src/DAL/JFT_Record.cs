@@ -230,7 +230,7 @@ namespace SystemHelpLibrary.DAL
                     result1 += "," + dt.Rows[i]["ResID"].ToString();
                     // A repeated ExamID is cut out and then appended again, so each id appears
                     // once, placed by its last row. Example: rows A, B, A give ",B,A".
-                    result2 = result2.Replace("," + dt.Rows[i]["ExamID"].ToString(), "");
+                    result2 = (result2 + ",").Replace("," + dt.Rows[i]["ExamID"].ToString() + ",", ",").TrimEnd(',');
                     result2 = result2 + "," + dt.Rows[i]["ExamID"].ToString();
                 }
 
