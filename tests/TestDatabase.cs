@@ -11,7 +11,7 @@ namespace SystemHelpLibrary.Tests
     /// <summary>
     /// Gives each test a new course database and an empty folder for the service stand-in's data.
     /// </summary>
-    public abstract class TestDatabase
+    public abstract class TestDatabase : IDisposable
     {
         protected readonly string Folder = Path.Combine(Path.GetTempPath(), "shl-" + Guid.NewGuid().ToString("N"));
 
@@ -20,6 +20,11 @@ namespace SystemHelpLibrary.Tests
             Directory.CreateDirectory(Folder);
             SqliteHelper.DataFile = Path.Combine(Folder, "course.db");
             UseWebService.DataFolder = Folder;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(Folder, true);
         }
 
         protected void ServiceFile(string relativePath, string text)
