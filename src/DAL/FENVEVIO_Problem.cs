@@ -18,11 +18,12 @@ namespace SystemHelpLibrary.DAL
         public bool InsertToProblem(DataSet ds)
         {
             DataTable dt = ds.Tables[0];
+            string sql = InsertSql(dt);
             try
             {
                 foreach (DataRow dr in dt.Rows)
                 {
-                    SqliteHelper.ExecuteNonQuery(InsertSql(dt), RowParameters(dr));
+                    SqliteHelper.ExecuteNonQuery(sql, RowParameters(dr));
                 }
                 return true;
             }
