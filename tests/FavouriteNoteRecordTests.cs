@@ -94,6 +94,7 @@ namespace SystemHelpLibrary.Tests
             Assert.Equal(new[] { "4", "B1" }, dal.ErrorRecordByExamNumberType("B"));
             Assert.Equal(new[] { "", "" }, dal.ErrorRecordByExamNumberType("C"));
             Assert.Equal("1,3,5", dal.GetIDsByExamNameAndPids("A1"));
+            Assert.Equal("", dal.GetIDsByExamNameAndPids("C1"));
         }
     }
 }

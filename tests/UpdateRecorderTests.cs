@@ -24,6 +24,9 @@ namespace SystemHelpLibrary.Tests
 
             ServerRecords("2026-12-02 08:00:00");
             Assert.Equal(new[] { "JFT_Problem" }, bll.CompareWithServer("kj").ConvertAll(m => m.TableName));
+
+            Assert.True(bll.deleteById(3, "kj"));
+            Assert.Equal(new[] { "JFT_Problem", "JFT_Match" }, bll.CompareWithServer("kj").ConvertAll(m => m.TableName));
         }
 
         [Fact]

@@ -56,9 +56,14 @@ namespace SystemHelpLibrary.BLL
 			DateTime loacl;
 
 			// Pairs every server record with every local record; a table name appearing twice
-			// locally with older times adds the server record more than once.
+			// locally with older times adds the server record more than once. A table with no
+			// local record is new.
 			foreach (Jft_UpdateRecorderModel a in cmpModels)
 			{
+				if (!loaclModels.Exists(b => b.TableName == a.TableName))
+				{
+					newModels.Add(a);
+				}
 				foreach (Jft_UpdateRecorderModel b in loaclModels)
 				{
 					// Both times are parsed per pair; an unparsable UpdateTime throws

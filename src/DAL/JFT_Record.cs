@@ -252,7 +252,11 @@ namespace SystemHelpLibrary.DAL
             string sql = "SELECT jft_record.ResID FROM jft_record INNER JOIN jft_problem ON jft_record.ResID=jft_problem.ID WHERE ExamNumber=" + Quote(ExamId) + " ORDER BY jft_record.ResID";
 
             DataTable dt = SqliteHelper.ExecuteDataSet(sql);
-            // Expects at least one matching row. With none, Rows[0] throws.
+            // With no matching rows the result is an empty string.
+            if (dt.Rows.Count == 0)
+            {
+                return "";
+            }
             string result = dt.Rows[0]["ResID"].ToString();
             for (int i = 1; i < dt.Rows.Count; i++)
             {
