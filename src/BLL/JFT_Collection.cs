@@ -1,5 +1,4 @@
 using System.Data;
-using System.Runtime.CompilerServices;
 using SystemHelpLibrary.Model;
 using SystemHelpLibrary.DAL;
 
@@ -17,7 +16,6 @@ namespace SystemHelpLibrary.BLL
         /// </summary> 
         /// <param name="id"></param>
         /// <returns></returns> 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Exists(string id) {
             // Entries are keyed by a string id here, unlike the integer ids used for update
             // records.
@@ -28,7 +26,6 @@ namespace SystemHelpLibrary.BLL
         /// 得到表数据
         /// </summary> 
         /// <returns></returns> 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DataTable GetDataTable() {
              // Returns the data layer's table unchanged, with no conversion to models.
              return new SystemHelpLibrary.DAL.JFT_Collection().GetDataTable();
@@ -39,7 +36,6 @@ namespace SystemHelpLibrary.BLL
         /// </summary> 
         /// <param name="model"></param>
         /// <returns></returns> 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool update(SystemHelpLibrary.Model.JFT_Collection model) {
             return new SystemHelpLibrary.DAL.JFT_Collection().update(model);
         }
@@ -49,7 +45,6 @@ namespace SystemHelpLibrary.BLL
         /// </summary> 
         /// <param name="model"></param>
         /// <returns></returns> 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Insert(SystemHelpLibrary.Model.JFT_Collection model) {
             return new SystemHelpLibrary.DAL.JFT_Collection().Insert(model);
         }
@@ -59,7 +54,6 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns> 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Delete(string id) {
             return new SystemHelpLibrary.DAL.JFT_Collection().Delete(id);
         }
@@ -69,7 +63,6 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns> 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public SystemHelpLibrary.Model.JFT_Collection GetModel(string id) {
             // Whatever the data layer returns for an unknown id is passed straight to the caller.
             return new SystemHelpLibrary.DAL.JFT_Collection().GetModel(id);

@@ -6,7 +6,6 @@ using SystemHelpLibrary.DAL;
 using System.Data;
 using Newtonsoft.Json;
 using FENVEVIOUtility;
-using System.Runtime.CompilerServices;
 using Jft_UpdateRecorderModel = SystemHelpLibrary.Model.Jft_UpdateRecorder;
 namespace SystemHelpLibrary.BLL
 {
@@ -22,7 +21,6 @@ namespace SystemHelpLibrary.BLL
         /// </summary>
         private SystemHelpLibrary.DAL.Jft_UpdateRecorder dal;                // 引用数据访问层
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Jft_UpdateRecorder()
 		{
 			dal = new SystemHelpLibrary.DAL.Jft_UpdateRecorder();
@@ -32,7 +30,6 @@ namespace SystemHelpLibrary.BLL
 		/// 查询 服务器比本地要新的模型
 		/// </summary>
 		/// <returns></returns>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<Jft_UpdateRecorderModel> CompareWithServer(string CourseName)
 		{
 			List<Jft_UpdateRecorderModel> newModels = new List<Jft_UpdateRecorderModel>();
@@ -87,7 +84,6 @@ namespace SystemHelpLibrary.BLL
 		/// </summary>
 		/// <param name="CourseName"></param>
 		/// <returns></returns>
-		[MethodImpl(MethodImplOptions.NoInlining)]
         public List<Jft_UpdateRecorderModel>GetServerModel(string CourseName)
         {
 			// The server text is URL-decoded before parsing, so the JSON must arrive in that
@@ -99,7 +95,6 @@ namespace SystemHelpLibrary.BLL
 			return list;
         }
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool InsertServerModels(string CourseName)
 		{
 			List<Jft_UpdateRecorderModel> list = GetServerModel(CourseName);
@@ -117,7 +112,6 @@ namespace SystemHelpLibrary.BLL
 		
 
 		/// 增加一条数据
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool insert(Jft_UpdateRecorderModel model, string Course)
 		{
 			return new SystemHelpLibrary.DAL.Jft_UpdateRecorder().insert(model, Course) > 0;
@@ -127,7 +121,6 @@ namespace SystemHelpLibrary.BLL
 		/// </summary>
 		/// <param name="model"></param>
 		/// <returns></returns>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool update(Jft_UpdateRecorderModel model, string Course)
 		{
 			return new SystemHelpLibrary.DAL.Jft_UpdateRecorder().update(model, Course);
@@ -136,12 +129,10 @@ namespace SystemHelpLibrary.BLL
 		/// 查询
 		/// </summary>
 		/// <returns></returns>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DataTable select(string Course)
 		{
 			return new SystemHelpLibrary.DAL.Jft_UpdateRecorder().select(Course);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<Jft_UpdateRecorderModel> selectModels(string Course)
 		{
 			List<Jft_UpdateRecorderModel> listModel = new List<Jft_UpdateRecorderModel>();
@@ -158,13 +149,11 @@ namespace SystemHelpLibrary.BLL
 		/// 检测是否存在
 		/// </summary>
 		/// <returns></returns>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool exist(Jft_UpdateRecorderModel model, string Course)
 		{
 			return new SystemHelpLibrary.DAL.Jft_UpdateRecorder().exist(model, Course);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Jft_UpdateRecorderModel GetModelByTableName(string tbname, string Course)
 		{
 			// Returns an empty model rather than null when no row matches the table name.
@@ -180,14 +169,12 @@ namespace SystemHelpLibrary.BLL
 		/// 根据id删除一条数据
 		/// </summary>
 		/// <returns></returns>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool deleteById(int id, string Course) {
 			bool flag=new SystemHelpLibrary.DAL.Jft_UpdateRecorder().deleteById(id, Course);
 
 			return flag;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Jft_UpdateRecorderModel DataRowToModel(DataRow dr)
 		{
 		    Jft_UpdateRecorderModel model = new Jft_UpdateRecorderModel();
