@@ -34,7 +34,7 @@ namespace SystemHelpLibrary.BLL
 		{
 			List<Jft_UpdateRecorderModel> newModels = new List<Jft_UpdateRecorderModel>();
 			List<Jft_UpdateRecorderModel> cmpModels = GetServerModel(CourseName);
-			List<Jft_UpdateRecorderModel> loaclModels = selectModels(CourseName);
+			List<Jft_UpdateRecorderModel> localModels = selectModels(CourseName);
 
 			// No server records means nothing can be newer, so the empty server list is returned
 			// as is.
@@ -45,31 +45,31 @@ namespace SystemHelpLibrary.BLL
 
 			// With no local copies every server record counts as new, so the whole server list is
 			// returned.
-			if (loaclModels.Count == 0)
+			if (localModels.Count == 0)
 			{
 				return cmpModels;
 			}
 			DateTime cmp;
-			DateTime loacl;
+			DateTime local;
 
 			// Pairs every server record with every local record; a table name appearing twice
 			// locally with older times adds the server record more than once. A table with no
 			// local record is new.
 			foreach (Jft_UpdateRecorderModel a in cmpModels)
 			{
-				if (!loaclModels.Exists(b => b.TableName == a.TableName))
+				if (!localModels.Exists(b => b.TableName == a.TableName))
 				{
 					newModels.Add(a);
 				}
-				foreach (Jft_UpdateRecorderModel b in loaclModels)
+				foreach (Jft_UpdateRecorderModel b in localModels)
 				{
 					// Both times are parsed per pair; an unparsable UpdateTime throws
 					// FormatException and aborts the whole comparison.
 					cmp = Convert.ToDateTime(a.UpdateTime);
-					loacl = Convert.ToDateTime(b.UpdateTime);
+					local = Convert.ToDateTime(b.UpdateTime);
 
 					//服务器上的时间比本地要新，同时名和表相同
-					if (a.TableName == b.TableName && cmp>loacl)
+					if (a.TableName == b.TableName && cmp>local)
 					{
 						newModels.Add(a);
 					}

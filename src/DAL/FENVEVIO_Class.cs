@@ -31,7 +31,7 @@ namespace SystemHelpLibrary.DAL
             // The argument must be an object array holding the value stored in UpdateTime first
             // and the course model second; any other shape throws before the try block.
             object[] param = (object[])obj;
-            object location = param[0];
+            object updateTime = param[0];
             Model.FENVEVIO_Class model = (Model.FENVEVIO_Class)param[1];
             // ClassIntro is always stored empty on insert, and this also overwrites the caller's
             // model.
@@ -44,7 +44,7 @@ namespace SystemHelpLibrary.DAL
 					new SQLiteParameter("@ClassId", model.ClassId),
 					new SQLiteParameter("@ClassName", model.ClassName),
                     new SQLiteParameter("@UpClass", model.UpClass),
-                    new SQLiteParameter("@UpdateTime",location),
+                    new SQLiteParameter("@UpdateTime",updateTime),
                     new SQLiteParameter("@ClassInfo",model.ClassInfo),
                     new SQLiteParameter("@ClassIntro",model.ClassIntro),
                     new SQLiteParameter("@AppMenu",model.AppMenu),
@@ -59,7 +59,7 @@ namespace SystemHelpLibrary.DAL
                 // checked.
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
@@ -86,7 +86,7 @@ namespace SystemHelpLibrary.DAL
                 SqliteHelper.ExecuteNonQuery(sql, parameters);
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
@@ -107,7 +107,7 @@ namespace SystemHelpLibrary.DAL
                 SqliteHelper.ExecuteNonQuery(sql, parameters);
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
@@ -129,7 +129,7 @@ namespace SystemHelpLibrary.DAL
                 SqliteHelper.ExecuteNonQuery(sql, parameters);
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
@@ -148,7 +148,7 @@ namespace SystemHelpLibrary.DAL
                 // Any error, such as a missing table, reads as "no course data".
                 return Convert.ToInt32(SqliteHelper.ExecuteScalar(sql)) > 0;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
@@ -206,7 +206,7 @@ namespace SystemHelpLibrary.DAL
                 SqliteHelper.ExecuteNonQuery(sql, parameters);
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }

@@ -22,8 +22,8 @@ namespace SystemHelpLibrary.DAL
             // ToId turns a non-numeric id into 0, so bad input matches ResId 0 instead of breaking
             // the SQL.
             string sql = "select count(id) from FENVEVIO_Note where  ResId=" + ToId(id);
-            int obj = Convert.ToInt32(SqliteHelper.ExecuteScalar(sql));
-            if (obj > 0)
+            int count = Convert.ToInt32(SqliteHelper.ExecuteScalar(sql));
+            if (count > 0)
             {
                 return true;
             }
