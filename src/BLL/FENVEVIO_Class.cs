@@ -21,8 +21,7 @@ namespace SystemHelpLibrary.BLL
             var d = new DAL.FENVEVIO_Class();
             // A false reply from the service is treated as an unknown serial, so the local copy is
             // cleared.
-            var sb = d.CheckSn(model.SN);
-            if (!sb)
+            if (!d.CheckSn(model.SN))
             {
                 // Blank rather than null, so the stored column holds an empty string and the table
                 // row keeps the rest of the model's fields.
@@ -43,8 +42,7 @@ namespace SystemHelpLibrary.BLL
             // The reply is URL-decoded before parsing; a null or unparsable reply leaves the
             // deserializer returning null or throwing, and this method passes that on.
             json = FileManage.MyUrlDeCode(json);
-            List<Model.FENVEVIO_Class> list = JsonConvert.DeserializeObject<List<Model.FENVEVIO_Class>>(json);
-            return list;
+            return JsonConvert.DeserializeObject<List<Model.FENVEVIO_Class>>(json);
         }
         //添加课程列表
         public bool InsertClass(object obj) => new DAL.FENVEVIO_Class().InsertClass(obj);

@@ -91,8 +91,7 @@ namespace SystemHelpLibrary.BLL
 			string o = dal.GetServerUpdateRecorder(CourseName);
 			o = FileManage.MyUrlDeCode(o);
 			// A JSON literal null gives a null list, which the callers then dereference.
-			List<Jft_UpdateRecorderModel> list = JsonConvert.DeserializeObject<List<Jft_UpdateRecorderModel>>(o);
-			return list;
+			return JsonConvert.DeserializeObject<List<Jft_UpdateRecorderModel>>(o);
         }
 		
 		public bool InsertServerModels(string CourseName)
@@ -170,9 +169,7 @@ namespace SystemHelpLibrary.BLL
 		/// </summary>
 		/// <returns></returns>
 		public bool deleteById(int id, string Course) {
-			bool flag=new SystemHelpLibrary.DAL.Jft_UpdateRecorder().deleteById(id, Course);
-
-			return flag;
+			return new SystemHelpLibrary.DAL.Jft_UpdateRecorder().deleteById(id, Course);
 		}
 
 		private Jft_UpdateRecorderModel DataRowToModel(DataRow dr)

@@ -15,16 +15,14 @@ namespace SystemHelpLibrary.BLL
         public List<Model.FENVEVIO_Class> CreateModel(string json)
         {
             List<Model.FENVEVIO_Class> list = new List<Model.FENVEVIO_Class>();
-            string str = json;
             // Splitting on '}' yields one piece per record, plus a trailing piece after the final
             // brace, which has no "id" key and is skipped.
-            string[] strArray = str.Split('}');
+            string[] strArray = json.Split('}');
             foreach (string s in strArray)
             {
-                string strR = s;
                 // Removes the comma left between records and any stray braces, leaving only
                 // "key":value pairs.
-                strR = strR.TrimStart(',').Trim('{', '}');
+                string strR = s.TrimStart(',').Trim('{', '}');
                 if (strR.IndexOf("\"id\":") < 0)
                 {
                     continue;

@@ -84,8 +84,7 @@ namespace SystemHelpLibrary.DAL
 					new SQLiteParameter("@ResId", model.ResId),
 					new SQLiteParameter("@AddTime", model.AddTime)};
 
-            int rows = 0;
-            rows = SqliteHelper.ExecuteNonQuery(strSql.ToString(), parameters);
+            int rows = SqliteHelper.ExecuteNonQuery(strSql.ToString(), parameters);
             if (rows > 0)
             {
                 return true;

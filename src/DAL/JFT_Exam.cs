@@ -170,8 +170,7 @@ namespace SystemHelpLibrary.DAL
         public bool CheckByNumber(string Number)
         {
             string sql = "select count(1) from JFT_exam where number=" + Quote(Number) + "";
-            object o = SqliteHelper.ExecuteScalar(sql);
-            return Convert.ToInt32(o) > 0;
+            return Convert.ToInt32(SqliteHelper.ExecuteScalar(sql)) > 0;
         }
 
 

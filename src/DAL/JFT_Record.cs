@@ -181,8 +181,7 @@ namespace SystemHelpLibrary.DAL
         public int GetRecordNum()
         {
             string sql = "select count(*) from jft_record";
-            object d = SqliteHelper.ExecuteScalar(sql);
-            return Convert.ToInt32(d);
+            return Convert.ToInt32(SqliteHelper.ExecuteScalar(sql));
         }
 
         /// <summary>
@@ -236,8 +235,7 @@ namespace SystemHelpLibrary.DAL
 
                 // Substring(1) drops the leading comma. This is valid because at least one row was
                 // added to both strings. Example: ",5,7" becomes "5,7".
-                string[] result3 = { result1.Substring(1), result2.Substring(1) };
-                return result = result3;
+                return new string[] { result1.Substring(1), result2.Substring(1) };
 
             }
 
